@@ -1,6 +1,3 @@
-using ConfiguradorRP.Models;
-using ConfiguradorRP.Sistemas;
-
 namespace ConfiguradorRP.Update
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using ConfiguradorRP.Sistemas;
 using System;
 
 namespace ConfiguradorRP.Update
