@@ -228,6 +228,7 @@ namespace ConfiguradorRP
             try
             {
                 contPress = 1;
+                btnDedos[fingerIndex].Capture = false;
                 this.Refresh();
                 _executando = true;
                 _cancelado = false;
