@@ -397,6 +397,7 @@ namespace ConfiguradorRP
             // The HDC must be released before the image is used or handed on; GDI+ cannot use the
             // bitmap while the handle is held.
             g.ReleaseHdc();
+            g.Dispose();
 
             // Verificando se existe a chance de repassar o evento para outro objeto
             if (this.AoReceberImagem != null)

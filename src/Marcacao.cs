@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using System.Globalization;
 
 namespace ConfiguradorRP
 {
@@ -88,8 +89,8 @@ namespace ConfiguradorRP
                 sqlBuilder.Append("    AND NumSerieEquip = " + this._db.DBEncode(serial));
             }
             // Both ends of the range are inclusive and compare whole seconds since 1970.
-            sqlBuilder.Append("    AND DataHora >= " + inicioTotal.TotalSeconds);
-            sqlBuilder.Append("    AND DataHora <= " + fimTotal.TotalSeconds);
+            sqlBuilder.Append("    AND DataHora >= " + inicioTotal.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+            sqlBuilder.Append("    AND DataHora <= " + fimTotal.TotalSeconds.ToString(CultureInfo.InvariantCulture));
             DataTable registros = this._db.ExecutarDataTable(sqlBuilder.ToString());
             return registros;
         }
@@ -128,8 +129,8 @@ namespace ConfiguradorRP
             {
                 stbSql.Append("    AND MarcacaoPonto.NumSerieEquip = " + this._db.DBEncode(serial));
             }
-            stbSql.Append("    AND MarcacaoPonto.DataHora >= " + inicioTotal.TotalSeconds);
-            stbSql.Append("    AND MarcacaoPonto.DataHora <= " + fimTotal.TotalSeconds);
+            stbSql.Append("    AND MarcacaoPonto.DataHora >= " + inicioTotal.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+            stbSql.Append("    AND MarcacaoPonto.DataHora <= " + fimTotal.TotalSeconds.ToString(CultureInfo.InvariantCulture));
 
             this._db.executeSql(stbSql.ToString());
         }

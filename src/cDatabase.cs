@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 
 namespace ConfiguradorRP
 {
@@ -156,7 +157,7 @@ namespace ConfiguradorRP
                 return "NULL";
             // The fixed format with # delimiters keeps the literal independent of the machine's
             // regional date settings.
-            return "#" + value.ToString("yyyy-MM-dd HH:mm:ss") + "#";
+            return "#" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
         }
     }
 }

@@ -225,6 +225,9 @@ namespace ConfiguradorRP
         public void cadastrarDedo(int fingerIndex)
         {
             string template;
+            // A click on another finger while the enrollment below waits is ignored.
+            if (_executando && sensor.Iniciado)
+                return;
             try
             {
                 contPress = 1;
@@ -262,11 +265,11 @@ namespace ConfiguradorRP
             finally
             {
                 // This block runs after success, cancel or an error alike. A print is saved only
-                // if the sensor still holds a template afterwards.
+                // if the enrollment was not cancelled and the sensor still holds a template.
                 if (sensor.Iniciado)
                 {
                     template = sensor.getLastTemplate();
-                    if (template != null)
+                    if (template != null && !_cancelado)
                     {
                         //Parar o sensor
                         sensor.pararCadastro();
@@ -291,7 +294,7 @@ namespace ConfiguradorRP
                         {
                             // The registration number is padded to nine digits, so "123" is shown
                             // as "000000123".
-                            lblStatus.Text = "Falha: Digital duplicada.Matr.:" + empo.selecionarUm(this.idEmpo).Matricula.PadLeft(9, '0') + ". Dedo:" + empo.getDigital(res).Dedo;
+                            lblStatus.Text = "Falha: Digital duplicada.Matr.:" + empo.selecionarUm(empo.getDigital(res).Empregado).Matricula.PadLeft(9, '0') + ". Dedo:" + empo.getDigital(res).Dedo;
                         }
                     }
                 }
@@ -364,6 +367,7 @@ namespace ConfiguradorRP
                 sensor.pararCadastro();
                 sensor.pararCaptura();
                 lblStatus.Text = "Captura cancelada.";
+                _cancelado = true;
                 _executando = false;
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using Xunit;
 
 namespace ConfiguradorRP.Tests
@@ -146,6 +147,19 @@ namespace ConfiguradorRP.Tests
 
             marcacao.copiarParaTmp("", inicio, fim.AddMinutes(-1));
             Assert.Equal(2, db.ExecutarValor("SELECT COUNT(*) FROM tmp_logs"));
+
+            CultureInfo cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                Assert.Equal(3, marcacao.selecionar("", inicio.AddMilliseconds(-500), fim.AddMilliseconds(500)).Rows.Count);
+                marcacao.copiarParaTmp("", inicio.AddMilliseconds(-500), fim.AddMilliseconds(500));
+                Assert.Equal(5, db.ExecutarValor("SELECT COUNT(*) FROM tmp_logs"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+            }
 
             Assert.Equal(2, marcacao.countMarcacoes("A1"));
             Assert.Equal(7, marcacao.getLastNSR("A1"));

@@ -31,6 +31,11 @@ namespace ConfiguradorRP.Tests
                 Assert.Equal(0, empo.getIndiceDigital(id, 1));
                 Assert.Single(empo.getTodasDigitais());
                 Assert.StartsWith("Falha: Digital duplicada", Banco.Status(form));
+
+                int outro = empo.inserir(new MdEmpregado("Bia", "000002", "222", null, 0, ""));
+                frmDigital formOutro = new frmDigital(principal, outro);
+                formOutro.cadastrarDedo(4);
+                Assert.Equal("Falha: Digital duplicada.Matr.:000000001. Dedo:0", Banco.Status(formOutro));
             }
         }
 

@@ -143,8 +143,8 @@ namespace ConfiguradorRP.View
             try{
                 InitializeComponent();
                 MdiParent = mdiParent;
-                foreach (FileInfo file in new DirectoryInfo(Paths.pathLayoutImport).GetFiles()){
-                    cboLayout.Items.Add(file.Name.Replace(file.Extension, ""));
+                foreach (FileInfo file in new DirectoryInfo(Paths.pathLayoutImport).GetFiles("*.txt")){
+                    cboLayout.Items.Add(Path.GetFileNameWithoutExtension(file.Name));
                 }
                 if (cboLayout.Items.Count > 0){
                     cboLayout.SelectedIndex = 0;

@@ -229,12 +229,12 @@ namespace ConfiguradorRP.View
             MdLayout[] layout;
             DirectoryInfo dir = new DirectoryInfo(Paths.pathLayoutImport);
             
-            layout = new MdLayout[dir.GetFiles().Length];
+            layout = new MdLayout[dir.GetFiles("*.txt").Length];
             int i = 0;
-            foreach (FileInfo file in dir.GetFiles())
+            foreach (FileInfo file in dir.GetFiles("*.txt"))
             {
                 // Strips the extension for display, e.g. "Folha.txt" becomes "Folha".
-                layout[i] = new MdLayout(file.Name.Replace(file.Extension, ""));
+                layout[i] = new MdLayout(Path.GetFileNameWithoutExtension(file.Name));
                 i++;
             }
             dgvLayouts.DataSource = layout;
